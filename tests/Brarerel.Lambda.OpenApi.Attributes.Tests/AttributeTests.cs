@@ -4,7 +4,7 @@ using System.Reflection;
 using Brarerel.Lambda.OpenApi.Attributes;
 using Xunit;
 
-[assembly: OpenApiExampleConfig(GenerateDefaults = true)]
+[assembly: OpenApiExampleConfig]
 [assembly: OpenApiExternalDocs("https://docs.example.com", Description = "Guide")]
 [assembly: OpenApiServer("https://api.example.com", Description = "Production")]
 [assembly: OpenApiServer("/local")]
@@ -48,12 +48,10 @@ namespace Brarerel.Lambda.OpenApi.Attributes.Tests
 
     public class AttributeTests
     {
-        private static readonly Assembly ThisAssembly = typeof(AttributeTests).Assembly;
-
         private static T[] On<T>(string method) where T : Attribute =>
             typeof(OrderFunction).GetMethod(method).GetCustomAttributes<T>().ToArray();
 
-        private static T[] OnAssembly<T>() where T : Attribute => ThisAssembly.GetCustomAttributes<T>().ToArray();
+        private static T[] OnAssembly<T>() where T : Attribute => typeof(AttributeTests).Assembly.GetCustomAttributes<T>().ToArray();
 
         private static AttributeTargets ValidOn<T>() => typeof(T).GetCustomAttribute<AttributeUsageAttribute>().ValidOn;
 
@@ -70,12 +68,12 @@ namespace Brarerel.Lambda.OpenApi.Attributes.Tests
         }
 
         [Fact]
-        public void ExampleConfigIsAssemblyOnlyAndKeepsItsDefaults()
+        public void ExampleConfigIsAssemblyOnlyWithItsDefaults()
         {
             var config = Assert.Single(OnAssembly<OpenApiExampleConfigAttribute>());
 
             Assert.Equal(AttributeTargets.Assembly, ValidOn<OpenApiExampleConfigAttribute>());
-            Assert.True(config.GenerateDefaults);
+            Assert.False(config.GenerateDefaults);
             Assert.True(config.ComposeFromProperties);
         }
 
